@@ -86,7 +86,7 @@ namespace MicroInventarioMVPConsole1
                 Console.ForegroundColor = ConsoleColor.Black;
                 // The title text is padded to the width of the frame lines so the right-hand
                 // border lines up with them.
-                Console.Write("           MVP: MASTER INVENTARY 2026          ");
+                Console.Write("             MVP: MASTER INVENTARY 2026            ");
                 // ResetColor clears the cyan background before the closing border, otherwise the
                 // border would be drawn on cyan.
                 Console.ResetColor();
