@@ -163,25 +163,27 @@ namespace MicroInventarioMVPConsole1
 
         /// <summary>
         /// Books a movement against one stock entry: true adds the quantity, false subtracts it
-        /// only when enough stock is on hand. Non-numeric input makes int.Parse throw, and nothing
-        /// here catches it.
+        /// only when enough stock is on hand. An Id or quantity that is not a number is refused.
         /// </summary>
         static void MovimientoStock(bool ingreso)
         {
             Console.Clear();
             MostrarInventario();
             Console.Write("\nIngrese ID del inventario: ");
-            // A non-numeric Id throws here and ends the program, as nothing catches the exception.
-            int id = int.Parse(Console.ReadLine());
+            // An Id that is not a number finds no entry.
+            bool esNumero = int.TryParse(Console.ReadLine(), out int id);
 
-            var item = inventario.Find(i => i.Id == id);
+            var item = esNumero ? inventario.Find(i => i.Id == id) : null;
             if (item != null)
             {
                 Console.Write("Cantidad: ");
                 // A negative quantity is not rejected, so an intake of -5 lowers stock and a
                 // withdrawal of -5 raises it, passing the stock check.
-                int cantidad = int.Parse(Console.ReadLine());
-                if (ingreso)
+                if (!int.TryParse(Console.ReadLine(), out int cantidad))
+                {
+                    Console.WriteLine("Cantidad inválida.");
+                }
+                else if (ingreso)
                 {
                     // Addition is unchecked, so a sum past int.MaxValue wraps to a negative
                     // number.
@@ -219,13 +221,17 @@ namespace MicroInventarioMVPConsole1
             MostrarCatalogo();
             MostrarInventario();
             Console.Write("\nIngrese ID del producto del catálogo: ");
-            int idDescripcion = int.Parse(Console.ReadLine());
+            bool esNumero = int.TryParse(Console.ReadLine(), out int idDescripcion);
 
-            var prodCat = catalogo.Find(p => p.Id == idDescripcion);
+            var prodCat = esNumero ? catalogo.Find(p => p.Id == idDescripcion) : null;
             if (prodCat != null)
             {
                 Console.Write("Ingrese stock inicial: ");
-                int stock = int.Parse(Console.ReadLine());
+                if (!int.TryParse(Console.ReadLine(), out int stock))
+                {
+                    Console.WriteLine("Cantidad inválida.");
+                    return;
+                }
 
                 // The new Id is derived from the count, e.g. 23 seeded entries give 24; uniqueness
                 // holds only because entries are never removed and the seed Ids run 1 to n.
@@ -251,9 +257,11 @@ namespace MicroInventarioMVPConsole1
             MostrarCatalogo();
 
             Console.Write("\nIngrese nuevo ID para el producto: ");
-            int id = int.Parse(Console.ReadLine());
-
-            if (catalogo.Exists(p => p.Id == id))
+            if (!int.TryParse(Console.ReadLine(), out int id))
+            {
+                Console.WriteLine("ID inválido.");
+            }
+            else if (catalogo.Exists(p => p.Id == id))
             {
                 Console.WriteLine("Ya existe un producto con ese ID.");
             }

@@ -74,9 +74,10 @@ namespace MicroInventarioMVPConsole1.Tests
         [Fact]
         public void AgregarCatalogo_AddsANewIdAndRefusesOneInUse()
         {
-            string output = Run("2\n5", "2\n30\nProducto Z", "1");
+            string output = Run("2\nabc", "2\n5", "2\n30\nProducto Z", "1");
             string listing = LastListing(output, "=== CATÁLOGO ===");
 
+            Assert.Contains("ID inválido.", output);
             Assert.Contains("Ya existe un producto con ese ID.", output);
             Assert.Contains("Producto agregado al catálogo exitosamente.", output);
             Assert.Equal(24, Rows(listing));
@@ -96,7 +97,7 @@ namespace MicroInventarioMVPConsole1.Tests
         [Fact]
         public void AgregarInventario_AddsAnEntryForACatalogueProductOnly()
         {
-            string output = Run("4\n99", "4\n3\n7", "3");
+            string output = Run("4\n99", "4\nabc", "4\n3\n7", "3");
             string listing = LastListing(output, "=== INVENTARIO ===");
 
             Assert.Contains("Producto de catálogo no encontrado.", output);
@@ -108,10 +109,11 @@ namespace MicroInventarioMVPConsole1.Tests
         [Fact]
         public void IngresarStock_AddsToTheEntryAndRefusesAnUnknownId()
         {
-            string output = Run("5\n99", "5\n2\n5", "3");
+            string output = Run("5\n99", "5\nabc", "5\n2\n", "5\n2\n5", "3");
             string listing = LastListing(output, "=== INVENTARIO ===");
 
             Assert.Contains("Item no encontrado.", output);
+            Assert.Contains("Cantidad inválida.", output);
             Assert.Contains("Stock ingresado correctamente.", output);
             Assert.Contains("[2] Cod:(2) Producto B - Stock: 30", listing);
         }
