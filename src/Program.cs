@@ -163,7 +163,8 @@ namespace MicroInventarioMVPConsole1
 
         /// <summary>
         /// Books a movement against one stock entry: true adds the quantity, false subtracts it
-        /// only when enough stock is on hand. An Id or quantity that is not a number is refused.
+        /// only when enough stock is on hand. An Id or quantity that is not a number, or a negative
+        /// quantity, is refused.
         /// </summary>
         static void MovimientoStock(bool ingreso)
         {
@@ -177,9 +178,9 @@ namespace MicroInventarioMVPConsole1
             if (item != null)
             {
                 Console.Write("Cantidad: ");
-                // A negative quantity is not rejected, so an intake of -5 lowers stock and a
-                // withdrawal of -5 raises it, passing the stock check.
-                if (!int.TryParse(Console.ReadLine(), out int cantidad))
+                // A negative quantity is refused, as it would turn an intake into a withdrawal
+                // and a withdrawal into an intake.
+                if (!int.TryParse(Console.ReadLine(), out int cantidad) || cantidad < 0)
                 {
                     Console.WriteLine("Cantidad inválida.");
                 }
@@ -227,7 +228,7 @@ namespace MicroInventarioMVPConsole1
             if (prodCat != null)
             {
                 Console.Write("Ingrese stock inicial: ");
-                if (!int.TryParse(Console.ReadLine(), out int stock))
+                if (!int.TryParse(Console.ReadLine(), out int stock) || stock < 0)
                 {
                     Console.WriteLine("Cantidad inválida.");
                     return;

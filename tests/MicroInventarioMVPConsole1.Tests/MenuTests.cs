@@ -97,10 +97,11 @@ namespace MicroInventarioMVPConsole1.Tests
         [Fact]
         public void AgregarInventario_AddsAnEntryForACatalogueProductOnly()
         {
-            string output = Run("4\n99", "4\nabc", "4\n3\n7", "3");
+            string output = Run("4\n99", "4\nabc", "4\n3\n-3", "4\n3\n7", "3");
             string listing = LastListing(output, "=== INVENTARIO ===");
 
             Assert.Contains("Producto de catálogo no encontrado.", output);
+            Assert.Contains("Cantidad inválida.", output);
             Assert.Contains("Producto agregado al inventario exitosamente.", output);
             Assert.Equal(24, Rows(listing));
             Assert.Contains("[24] Cod:(3) Producto C - Stock: 7", listing);
@@ -121,11 +122,13 @@ namespace MicroInventarioMVPConsole1.Tests
         [Fact]
         public void RetirarStock_SubtractsDownToZeroAndRefusesMoreThanOnHand()
         {
-            string output = Run("6\n3\n5", "6\n1\n10", "6\n2\n26", "3");
+            string output = Run("6\n3\n5", "6\n1\n10", "6\n2\n26", "6\n4\n-5", "3");
             string listing = LastListing(output, "=== INVENTARIO ===");
 
             Assert.Contains("Stock retirado correctamente.", output);
             Assert.Contains("No hay suficiente stock.", output);
+            Assert.Contains("Cantidad inválida.", output);
+            Assert.Contains("[4] Cod:(4) Producto D - Stock: 10", listing);
             Assert.Contains("[1] Cod:(1) Producto A - Stock: 0", listing);
             Assert.Contains("[3] Cod:(3) Producto C - Stock: 10", listing);
             Assert.Contains("[2] Cod:(2) Producto B - Stock: 25", listing);
