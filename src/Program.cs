@@ -78,8 +78,7 @@ namespace MicroInventarioMVPConsole1
 
                 // 2. MARCO SIMÉTRICO (CYAN)
                 Console.ForegroundColor = ConsoleColor.Cyan;
-                const string technicalLine = "▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄";
-                Console.WriteLine("   " + technicalLine);
+                Console.WriteLine("   ▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄");
 
                 Console.Write("   █");
                 Console.BackgroundColor = ConsoleColor.Cyan;
