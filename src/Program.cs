@@ -66,7 +66,7 @@ namespace MicroInventarioMVPConsole1
             inventario.Add(new InventarioItem(23, 23, "Producto W", 25));
 
             // UTF-8 output is needed for the block characters and emoji in the menu below.
-            Console.OutputEncoding = System.Text.Encoding.UTF8;
+            Console.OutputEncoding = Encoding.UTF8;
             bool salir = false;
             while (!salir)
             {
