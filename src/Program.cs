@@ -72,11 +72,11 @@ namespace MicroInventarioMVPConsole1
             {
                 Console.Clear();
 
-                // 1. HEADER SUPERIOR (brileTia Systems & Version)
+                // HEADER SUPERIOR (brileTia Systems & Version)
                 Console.ForegroundColor = ConsoleColor.DarkGray;
                 Console.WriteLine("\n   " + "brileTia systems".PadRight(45) + "v1.0.2026");
 
-                // 2. MARCO SIMÉTRICO (CYAN)
+                // MARCO SIMÉTRICO (CYAN)
                 Console.ForegroundColor = ConsoleColor.Cyan;
                 Console.WriteLine("   ▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄▄");
 
